@@ -51,7 +51,7 @@ public class Truck : MonoBehaviour {
         foreach(var steer in torot){
             HingeJoint tmpH = steer.GetComponent<HingeJoint>();
             Rigidbody rig = steer.GetComponent<Rigidbody>();
-            steer.parent.localRotation = Quaternion.AngleAxis(30,Vector3.up);
+            steer.parent.localRotation = tmp;
             // Re-aims the hinge axis at the parent's right after rotating the parent, so the wheel
             // spins in its new heading.
             tmpH.axis = steer.InverseTransformDirection(steer.parent.right);

@@ -63,7 +63,15 @@ public class XGradient : BaseMeshEffect
         aMesh.colors = colors;
     }
     public override void ModifyMesh(VertexHelper vh) { 
-     
+        Mesh mesh = new Mesh();
+        vh.FillMesh(mesh);
+        ModifyMesh(mesh);
+        UIVertex vertex = new UIVertex();
+        for (int i = 0; i < vh.currentVertCount; i++) {
+            vh.PopulateUIVertex(ref vertex, i);
+            vertex.color = mesh.colors[i];
+            vh.SetUIVertex(vertex, i);
+        }
     }
  
 }

@@ -12,11 +12,13 @@ public class YokePad : MonoBehaviour ,IEventSystemHandler,IDragHandler, IEndDrag
     public Vector2 pos;
     private Vector3 tmp;
 
+    void Awake() {
+        // Scales the travel limit from a 1280-wide reference, once.
+        max *= Screen.width / 1280f;
+    }
+
     void OnEnable() {
 		
-        // Scales the travel limit from a 1280-wide reference; it multiplies on every enable, so it
-        // compounds on re-enable.
-        max *= Screen.width / 1280f;
         StartCoroutine(init());
         
     }

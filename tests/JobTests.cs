@@ -30,6 +30,16 @@ public class JobTests
     }
 
     [Fact]
+    public void SteerTurnsTheAxleByHorizontalInputAndReAimsTheHinge()
+    {
+        scene.Step(1);
+        Assert.Equal("heading 0.0, axis (1.0, 0.0, 0.0)", scene.Steering());
+        CrossInput.SetAxis("Horizontal", -0.5f);
+        scene.Step(1);
+        Assert.Equal("heading 345.0, axis (1.0, 0.0, 0.3)", scene.Steering());
+    }
+
+    [Fact]
     public void WheelLogsPointVelocityWithSpin()
     {
         var body = scene.truck.GetComponent<Rigidbody>();
@@ -42,14 +52,24 @@ public class JobTests
     }
 
     [Fact]
-    public void YokeDragIsClampedToMaxAndLettingGoResetsXAndHorizontalOnly()
+    public void YokeScalesMaxOnceClampsTheDragAndLettingGoResetsXAndHorizontalOnly()
     {
+        scene.Send("OnEnable");
+        Assert.Equal(50, scene.yoke.max);
         scene.yoke.OnDrag(new PointerEventData { position = new Vector2(665, 210) });
         Assert.Equal("(665.0, 210.0, 0.0) roll 355.0, Horizontal 0.5, Pitch 0.2", scene.Yoke());
         scene.yoke.OnDrag(new PointerEventData { position = new Vector2(900, 0) });
         Assert.Equal("(690.0, 150.0, 0.0) roll 350.0, Horizontal 1, Pitch -1", scene.Yoke());
         scene.yoke.OnEndDrag(null);
         Assert.Equal("(640.0, 150.0, 0.0) roll 0.0, Horizontal 0, Pitch -1", scene.Yoke());
+    }
+
+    [Fact]
+    public void VerticalGradientFollowsYAndTheTweens()
+    {
+        Assert.Equal(new byte[] { 0, 255, 255, 255, 0, 0 }, Scene.Quad(scene.label).ConvertAll(c => c.r));
+        scene.Step(1);
+        Assert.Equal(new Color32(255, 0, 0, 128), Scene.Quad(scene.label)[1]);
     }
 
     [Fact]

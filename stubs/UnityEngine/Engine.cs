@@ -17,9 +17,8 @@ public class GameObject : Object
     public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); }
     public T AddComponent<T>() where T : Component, new()
     {
-        var component = new T { gameObject = this };
-        components.Add(component);
-        return component;
+        components.Add(new T { gameObject = this });
+        return (T)components[^1];
     }
     public void BroadcastMessage(string methodName)
     {
@@ -72,19 +71,15 @@ public class Transform : Component
     public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
 }
 
-public struct Vector2
+public record struct Vector2(float x, float y)
 {
-    public float x, y;
-    public Vector2(float x, float y) { this.x = x; this.y = y; }
     public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
     public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
     public override string ToString() => $"({x:F1}, {y:F1})";
 }
 
-public struct Vector3
+public record struct Vector3(float x, float y, float z)
 {
-    public float x, y, z;
-    public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
     public static Vector3 up => new Vector3(0, 1, 0);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
@@ -93,10 +88,8 @@ public struct Vector3
     public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 }
 
-public struct Quaternion
+public record struct Quaternion(float x, float y, float z, float w)
 {
-    public float x, y, z, w;
-    public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
     public static Quaternion AngleAxis(float angle, Vector3 axis)
     {
         var half = angle * Math.PI / 360;
@@ -131,10 +124,8 @@ public static class Mathf
     public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
 }
 
-public struct Color
+public record struct Color(float r, float g, float b, float a = 1)
 {
-    public float r, g, b, a;
-    public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
     public static Color white => new Color(1, 1, 1);
     public static Color black => new Color(0, 0, 0);
     public static Color Lerp(Color a, Color b, float t)
@@ -144,10 +135,8 @@ public struct Color
     }
 }
 
-public struct Color32
+public record struct Color32(byte r, byte g, byte b, byte a)
 {
-    public byte r, g, b, a;
-    public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
     static byte Byte(float f) => (byte)Math.Round(Mathf.Clamp(f, 0, 1) * 255);
     public static implicit operator Color32(Color c) => new Color32(Byte(c.r), Byte(c.g), Byte(c.b), Byte(c.a));
     public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);

@@ -11,6 +11,14 @@ namespace UnityEngine.UI
         public void AddUIVertexTriangleStream(List<UIVertex> stream) => vertices.AddRange(stream);
         public void GetUIVertexStream(List<UIVertex> stream) { stream.Clear(); stream.AddRange(vertices); }
         public void Clear() => vertices.Clear();
+        public int currentVertCount => vertices.Count;
+        public void PopulateUIVertex(ref UIVertex vertex, int i) => vertex = vertices[i];
+        public void SetUIVertex(UIVertex vertex, int i) => vertices[i] = vertex;
+        public void FillMesh(Mesh mesh)
+        {
+            mesh.vertices = vertices.ConvertAll(v => v.position).ToArray();
+            mesh.colors = vertices.ConvertAll(v => (Color)v.color).ToArray();
+        }
     }
 
     public abstract class BaseMeshEffect : MonoBehaviour
