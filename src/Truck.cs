@@ -33,12 +33,12 @@ public class Truck : MonoBehaviour {
     }
  
     void FixedUpdate () {
-        // Force scales with input, so zero vertical input leaves the motors with no force.
+        // Force scales with the input's size, so zero vertical input leaves the motors with no force.
         float torqueVertical = torque* CrossInput.vertical;
         foreach (var motorwheel in wheels)
         {
             var motor = motorwheel.motor;
-            motor.force = torqueVertical;
+            motor.force = Mathf.Abs(torqueVertical);
             // Mathf.Sign returns 1 for zero, so zero input keeps the forward direction.
             if (Mathf.Sign(torqueVertical) < 0){
                 motor.targetVelocity = -1.0f*Mathf.Abs(motor.targetVelocity);

@@ -23,7 +23,7 @@ public class JobTests
         Assert.Equal("0 5000, 0 5000", scene.Motors());
         CrossInput.SetAxis("Vertical", -0.5f);
         scene.Step(1);
-        Assert.Equal("-250 -5000, -250 -5000", scene.Motors());
+        Assert.Equal("250 -5000, 250 -5000", scene.Motors());
         CrossInput.SetAxis("Vertical", 0);
         scene.Step(1);
         Assert.Equal("0 5000, 0 5000", scene.Motors());
