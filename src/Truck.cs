@@ -20,10 +20,6 @@ public class Truck : MonoBehaviour {
             motor.force = 0;
             motorwheel.motor = motor;
         }
-        Quaternion tmp = Quaternion.Euler(0,30,0);
-        foreach(var steer in torot){
-            HingeJoint tmpH = steer.GetComponent<HingeJoint>();
-        }
 	}
 
 
@@ -41,23 +37,19 @@ public class Truck : MonoBehaviour {
             motor.force = Mathf.Abs(torqueVertical);
             // Mathf.Sign returns 1 for zero, so zero input keeps the forward direction.
             if (Mathf.Sign(torqueVertical) < 0){
-                motor.targetVelocity = -1.0f*Mathf.Abs(motor.targetVelocity);
+                motor.targetVelocity = -Mathf.Abs(motor.targetVelocity);
             }else{
-                motor.targetVelocity = +1.0f*Mathf.Abs(motor.targetVelocity);
+                motor.targetVelocity = Mathf.Abs(motor.targetVelocity);
             }
             motorwheel.motor = motor;
         }
-        Quaternion tmp = Quaternion.Euler(0,30*CrossInput.horizontal,0);
+        Quaternion steerRotation = Quaternion.Euler(0,30*CrossInput.horizontal,0);
         foreach(var steer in torot){
-            HingeJoint tmpH = steer.GetComponent<HingeJoint>();
-            Rigidbody rig = steer.GetComponent<Rigidbody>();
-            steer.parent.localRotation = tmp;
+            HingeJoint hinge = steer.GetComponent<HingeJoint>();
+            steer.parent.localRotation = steerRotation;
             // Re-aims the hinge axis at the parent's right after rotating the parent, so the wheel
             // spins in its new heading.
-            tmpH.axis = steer.InverseTransformDirection(steer.parent.right);
-            Vector3 localRot = steer.localEulerAngles;
-            localRot.z = 0;
-            localRot.z = 0;
+            hinge.axis = steer.InverseTransformDirection(steer.parent.right);
         }
 
    
