@@ -52,29 +52,26 @@ public class XHGradient : BaseMeshEffect {
         // An empty stream has no vertex to seed the bounds from.
         if (count == 0)
             return;
-        var first_f = vertexList[0];
-        // Despite the Y names, these track x, giving a left-to-right gradient.
-        var bottomY = first_f.position.x;
-        var first_t = vertexList[0];
-        var topY = first_t.position.x;
+        var leftX = vertexList[0].position.x;
+        var rightX = vertexList[0].position.x;
         
 
         for (int i = 1; i < count; i++) {
             var vertex = vertexList[i];
-            var y = vertex.position.x;
-            if (y > topY) {
-                topY = y;
+            var x = vertex.position.x;
+            if (x > rightX) {
+                rightX = x;
             }
-            else if (y < bottomY) {
-                bottomY = y;
+            else if (x < leftX) {
+                leftX = x;
             }
         }
-        var uiElementHeight = topY - bottomY;
+        var uiElementWidth = rightX - leftX;
 
         for (int i = 0; i < count; i++) {
             UIVertex uiVertex = vertexList[i];
             // Example: x from -50 to 50, vertex at 0 gets the midpoint colour.
-            uiVertex.color = Color32.Lerp(bottomColor, topColor, (vertexList[i].position.x - bottomY) / uiElementHeight);
+            uiVertex.color = Color32.Lerp(bottomColor, topColor, (vertexList[i].position.x - leftX) / uiElementWidth);
             vertexList[i] = uiVertex;
         }
 
