@@ -37,7 +37,6 @@ public class YokePad : MonoBehaviour ,IEventSystemHandler,IDragHandler, IEndDrag
 
     public void OnDrag(PointerEventData eventData)
     {
-         Vector2 pospp = eventData.position;
          Vector2 vel = eventData.position-pos;
          float x = Mathf.Clamp(vel.x, -max, max);
          float y = Mathf.Clamp(vel.y, -max, max);
@@ -45,12 +44,12 @@ public class YokePad : MonoBehaviour ,IEventSystemHandler,IDragHandler, IEndDrag
  	    vel.y = pos.y + y;
     	   transform.position = vel;
         // Example: max 100, drag 50 right gives Horizontal 0.5 and a -5 degree roll.
-        float xx = x / max;
-        float yy = y / max;
-        CrossInput.SetAxis("Horizontal", xx);
-        CrossInput.SetAxis("Pitch", yy);
+        float horizontal = x / max;
+        float pitch = y / max;
+        CrossInput.SetAxis("Horizontal", horizontal);
+        CrossInput.SetAxis("Pitch", pitch);
         tmp = transform.localEulerAngles;
-        tmp.z = xx * -10;
+        tmp.z = horizontal * -10;
         transform.localEulerAngles = tmp;
        
      }
